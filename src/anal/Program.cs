@@ -28,7 +28,7 @@ namespace anal
     /// <param name="Dir">
     /// Directory whose files are examined.
     /// </param>
-    static void showFiles(string Dir)
+    static void copySourceFiles(string Dir)
     {
       // Skips the temporary store itself, so copies already made are not examined again when the
       // sweep passes through it.
@@ -48,7 +48,7 @@ namespace anal
     }
     static void Sweep(string Dir)
     {
-      showFiles(Dir);
+      copySourceFiles(Dir);
       String[] d = Directory.GetDirectories(Dir);
       foreach (string dir in d)
         Sweep(dir);

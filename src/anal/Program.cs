@@ -36,7 +36,7 @@ namespace anal
       string[] f = Directory.GetFiles(Dir);
       foreach (string file in f)
       {
-        if (sourceCode(Path.GetExtension(file)))
+        if (sourceCode(file))
           try
           {
             // All copies land flat in one folder, so same-named files from different directories

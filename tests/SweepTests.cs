@@ -12,10 +12,10 @@ namespace analSweep.Tests
     static string Run(string folder, params string[] args)
     {
       string root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../.."));
-      ProcessStartInfo proi = new ProcessStartInfo("bash", new[] { root + "/stubs/run" }.Concat(args));
-      proi.RedirectStandardOutput = true;
-      proi.WorkingDirectory = folder;
-      Process process = Process.Start(proi);
+      ProcessStartInfo startInfo = new ProcessStartInfo("bash", new[] { root + "/stubs/run" }.Concat(args));
+      startInfo.RedirectStandardOutput = true;
+      startInfo.WorkingDirectory = folder;
+      Process process = Process.Start(startInfo);
       string result = process.StandardOutput.ReadToEnd();
       process.WaitForExit();
       Assert.Equal(0, process.ExitCode);

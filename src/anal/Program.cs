@@ -75,17 +75,17 @@ namespace anal
 
 
       // Run the process with the specific filename and arguments 
-      String Path = Settings.Default.StartPath + "/anal.exe";
+      String analPath = Settings.Default.StartPath + "/anal.exe";
       String Args = "/c *.cs *.h *.cpp";
-      ProcessStartInfo proi = new ProcessStartInfo(Path, Args);
-      proi.UseShellExecute = false;
-      proi.RedirectStandardOutput = true;
+      ProcessStartInfo startInfo = new ProcessStartInfo(analPath, Args);
+      startInfo.UseShellExecute = false;
+      startInfo.RedirectStandardOutput = true;
       // The wildcard arguments are matched against the copies in this folder.
-      proi.WorkingDirectory = tempStorePath;
+      startInfo.WorkingDirectory = tempStorePath;
       Process process = new Process();
-      process.StartInfo = proi;
+      process.StartInfo = startInfo;
       if (!process.Start())
-        Console.Write("\n  {0} failed to start\n", Path);
+        Console.Write("\n  {0} failed to start\n", analPath);
       // Output is read fully before waiting, so a full output pipe cannot block the child while
       // this process waits for it to exit.
       string result = process.StandardOutput.ReadToEnd();

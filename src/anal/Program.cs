@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Dir = System.IO.Directory;
 using System.Diagnostics;
 using analSweep.Properties;
 
